@@ -81,6 +81,7 @@ public class SC_Button : MonoBehaviour {
 		if(b_change_color_when_pushed)
 		{
 			_SpriteRend = GetComponent<SpriteRenderer>();
+			Mat_Button = _SpriteRend.material;
 		}
 	}	
 	void Start () {

@@ -25,7 +25,7 @@ public class SC_CoinManager : MonoBehaviour {
 	}
 
 	void Start () {
-	
+		InitCoins();
 	}
 	
 	void Update () {
