@@ -29,9 +29,9 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception> ();
 
 		/// <summary>
-		/// Set by Application.Quit.
+		/// Set by Application.Quit; the host ends its run.
 		/// </summary>
-		public static bool QuitRequested { get; internal set; }
+		public static bool QuitRequested { get; set; }
 
 		/// <summary>
 		/// The file that PlayerPrefs keep; none keeps them in memory only.
@@ -149,6 +149,7 @@ namespace UnityEngine
 					Vector3 v = cam.WorldToViewportPoint (p);
 					p = new Vector3 (v.x * Screen.width, v.y * Screen.height, 0f);
 				}
+				if (p.x < 0f || p.x > Screen.width || p.y < 0f || p.y > Screen.height) continue;
 				Li_Lines.Add (go.name + ": " + s_Shows + " at (" + Mathf.RoundToInt (p.x) + ", " + Mathf.RoundToInt (p.y) + ")");
 			}
 			return Li_Lines;
