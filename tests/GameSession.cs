@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the game as the example does and types its commands; each launch starts from the
+/// game's static values as they are when the program starts.
+/// </summary>
+public static class GameSession
+{
+	public static string PrefsFile;
+	static Dictionary<FieldInfo, object> Dic_Statics;
+
+	/// <summary>
+	/// Notes the game's static values before any test runs.
+	/// </summary>
+	[System.Runtime.CompilerServices.ModuleInitializer]
+	internal static void NoteStatics ()
+	{
+		Dic_Statics = typeof (SC_Manager).Assembly.GetTypes ().Where (t => !t.ContainsGenericParameters)
+			.SelectMany (t => t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			.Where (f => !f.IsLiteral && !f.IsInitOnly).ToDictionary (f => f, f => f.GetValue (null));
+	}
+
+	/// <summary>
+	/// A launch with a new save file, or with the given one.
+	/// </summary>
+	public static void Launch (string s_PrefsFile = null)
+	{
+		if (s_PrefsFile == null)
+		{
+			s_PrefsFile = Path.GetTempFileName ();
+			File.Delete (s_PrefsFile);
+		}
+		PrefsFile = s_PrefsFile;
+		foreach (KeyValuePair<FieldInfo, object> kv in Dic_Statics) kv.Key.SetValue (null, kv.Value);
+		Time.timeScale = 1f;
+		AudioListener.volume = 1f;
+		Host.QuitRequested = false;
+		Host.Errors.Clear ();
+		Program.Start (s_PrefsFile);
+	}
+
+	/// <summary>
+	/// Runs the commands and returns what the game printed meanwhile.
+	/// </summary>
+	public static string Do (params string[] Li_Commands)
+	{
+		TextWriter Out = Console.Out;
+		StringWriter Printed = new StringWriter ();
+		Console.SetOut (Printed);
+		try
+		{
+			foreach (string s in Li_Commands) Program.Run (s);
+		}
+		finally
+		{
+			Console.SetOut (Out);
+		}
+		Assert.Empty (Host.Errors);
+		return Printed.ToString ();
+	}
+
+	/// <summary>
+	/// Closes the cross promo and starts a run.
+	/// </summary>
+	public static void Play ()
+	{
+		Do ("tap 1060 580", "wait 1", "tap 640 396", "wait 0.1");
+	}
+
+	/// <summary>
+	/// The line of `look` for the object of that name, or null when it is not shown.
+	/// </summary>
+	public static string Seen (string s_Name)
+	{
+		return Do ("look").Split ('\n').Select (l => l.Trim ()).FirstOrDefault (l => l.StartsWith (s_Name + ": "));
+	}
+}
