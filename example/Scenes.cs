@@ -109,10 +109,14 @@ public static class Scenes
 		SC_PurchaseManager _Purchase = GA_Purchase.AddComponent<SC_PurchaseManager> ();
 		_Purchase.Li_CharSkusToIds = Enumerable.Range (0, 13).Select (i => new InAppPurchases { s_Sku = "char_" + i, s_ID = i.ToString () }).ToList ();
 		_Purchase.Li_BallSkusToIds = Enumerable.Range (0, 15).Select (i => new InAppPurchases { s_Sku = "ball_" + i, s_ID = i.ToString () }).ToList ();
+		_Purchase.s_RemoveAdsSku = "remove_ads";
 		_Purchase.text_CharPrice = Text_CharPrice;
 		_Purchase.text_BallPrice = Text_BallPrice;
 		GameObject GA_Social = Make ("SocialManager", Vector3.zero);
-		GA_Social.AddComponent<SC_SocialManager> ();
+		SC_SocialManager _Social = GA_Social.AddComponent<SC_SocialManager> ();
+		_Social.s_LeaderboardID = "best_distance";
+		_Social.Li_KillAchievements = new[] { 10, 100, 1000 }.Select (i => new Achievement { s_ID = "kills_" + i, i_Target = i }).ToList ();
+		_Social.Li_HeroAchievements = new[] { 3, 13 }.Select (i => new Achievement { s_ID = "heroes_" + i, i_Target = i }).ToList ();
 		Make ("LangageManager", Vector3.zero).AddComponent<SC_LangageManager> ().Li_Languages = new List<LanguageClass>
 		{
 			new LanguageClass { s_Langage = "English", Li_S_Texts = new List<string> { "Play", "Shop", "Best", "Credits" } },

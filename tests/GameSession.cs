@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using UnityEngine;
 using Xunit;
 
@@ -73,6 +74,22 @@ public static class GameSession
 	public static void Play ()
 	{
 		Do ("tap 1060 580", "wait 1", "tap 640 396", "wait 0.1");
+	}
+
+	/// <summary>
+	/// Plays for up to the given seconds, or until the condition holds, punching each time the
+	/// ball comes back to the hero; returns what the game printed.
+	/// </summary>
+	public static string Rally (float f_Seconds, Func<bool> Until)
+	{
+		StringBuilder Printed = new StringBuilder ();
+		for (int i = 0; i < f_Seconds * 60f && !Until (); i++)
+		{
+			string s_Ball = Seen ("Ball");
+			float f_X = s_Ball == null ? -1f : float.Parse (s_Ball.Split ('(', ',')[1]);
+			Printed.Append (Do (f_X > 330f && f_X < 400f && !SC_CharacterController.b_PlayerIsDead ? "tap 640 600" : "wait 0.01"));
+		}
+		return Printed.ToString ();
 	}
 
 	/// <summary>
