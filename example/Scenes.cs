@@ -148,13 +148,16 @@ public static class Scenes
 				Li_T_TotalTransforms = new List<Transform> (), Li_T_AvailableTransforms = new List<Transform> (), Li_T_UsedTransforms = new List<Transform> (),
 			});
 		}
+		// Slow layers wait longer between sprites, so no layer needs more than its pool of 10
+		// on screen at once.
 		float[] Li_Speeds = { 0.5f, 1f, 2f, 3.5f };
+		Vector2[] Li_Delays = { new Vector2 (6f, 9f), new Vector2 (3f, 5f), new Vector2 (1.5f, 3f), new Vector2 (1f, 3f) };
 		float[] Li_Heights = { 3f, -1f, -2.5f, -4.2f };
 		_Background.Li_BackgroundsConfigs = Enumerable.Range (0, 3).Select (c => new BackgroundConfig
 		{
 			Li_Layers = Enumerable.Range (0, 4).Select (i => new LayersConfig
 			{
-				f_LayerSpeed = Li_Speeds[i], V2_Delay = new Vector2 (1f, 3f), V2_StartPosition = new Vector2 (12f, Li_Heights[i]),
+				f_LayerSpeed = Li_Speeds[i], V2_Delay = Li_Delays[i], V2_StartPosition = new Vector2 (12f, Li_Heights[i]),
 			}).ToList (),
 		}).ToList ();
 		GameObject GA_OpenStore = Make ("OpenStore", Vector3.zero);

@@ -78,16 +78,22 @@ public static class GameSession
 
 	/// <summary>
 	/// Plays for up to the given seconds, or until the condition holds, punching each time the
-	/// ball comes back to the hero; returns what the game printed.
+	/// ball comes back left within (f_From, f_To) of world x; returns what the game printed. The
+	/// default window sends it back with a plain punch.
 	/// </summary>
-	public static string Rally (float f_Seconds, Func<bool> Until)
+	public static string Rally (float f_Seconds, Func<bool> Until, float f_From = -4.3f, float f_To = -3.35f)
 	{
 		StringBuilder Printed = new StringBuilder ();
+		float f_LastX = 0f;
+		int i_Rest = 0;
 		for (int i = 0; i < f_Seconds * 60f && !Until (); i++)
 		{
-			string s_Ball = Seen ("Ball");
-			float f_X = s_Ball == null ? -1f : float.Parse (s_Ball.Split ('(', ',')[1]);
-			Printed.Append (Do (f_X > 330f && f_X < 400f && !SC_CharacterController.b_PlayerIsDead ? "tap 640 600" : "wait 0.01"));
+			float f_X = GameObject.Find ("Ball").transform.position.x;
+			i_Rest--;
+			bool b_Punch = f_X > f_From && f_X < f_To && f_X < f_LastX && i_Rest < 0;
+			f_LastX = f_X;
+			if (b_Punch) i_Rest = 20;
+			Printed.Append (Do (b_Punch ? "tap 640 600" : "wait 0.01"));
 		}
 		return Printed.ToString ();
 	}

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class LaunchTests
@@ -45,5 +47,59 @@ public class LaunchTests
 		Assert.False (SC_Manager.b_HasGift);
 		Assert.True (SC_Manager.Dic_PlayerID_Purchased["12"]);
 		Assert.Equal (14, SC_Manager.i_LastIDBallUsed);
+	}
+
+	[Fact]
+	public void CrossPromoBlocksButtonsAndMutesUntilItFadesOut ()
+	{
+		GameSession.Launch ();
+		string s_Blocked = GameSession.Do ("tap 640 396", "wait 0.2");
+		Assert.Contains ("Sound: WooshJ at 0", s_Blocked);
+		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=com.example.puckgame", s_Blocked);
+		Assert.False (SC_Manager.b_GameStarted);
+
+		GameSession.Do ("tap 1060 580", "wait 0.3");
+		Assert.NotNull (GameSession.Seen ("CrossPromo"));
+		Assert.False (SC_ManagerButton.b_canPushButton);
+		GameSession.Do ("wait 0.3");
+		Assert.Null (GameSession.Seen ("CrossPromo"));
+		Assert.Equal (1f, AudioListener.volume);
+
+		Assert.Contains ("Sound: Button at 1", GameSession.Do ("tap 640 396", "wait 0.2"));
+		Assert.True (SC_Manager.b_GameStarted);
+	}
+
+	[Fact]
+	public void EscapeQuitsFromTheStartAndGameOverScreensOnly ()
+	{
+		GameSession.Launch ();
+		GameSession.Do ("key escape");
+		Assert.True (Host.QuitRequested);
+
+		GameSession.Launch ();
+		GameSession.Play ();
+		GameSession.Do ("key escape");
+		Assert.False (Host.QuitRequested);
+		GameSession.Do ("wait 15", "key escape");
+		Assert.True (Host.QuitRequested);
+	}
+
+	[Fact]
+	public void TextsFollowTheDeviceLanguageWithEnglishOtherwise ()
+	{
+		CultureInfo Saved = CultureInfo.CurrentUICulture;
+		try
+		{
+			CultureInfo.CurrentUICulture = new CultureInfo ("fr-FR");
+			GameSession.Launch ();
+			Assert.Equal ("Jouer", SC_LangageManager.GetText (0));
+			CultureInfo.CurrentUICulture = new CultureInfo ("de-DE");
+			GameSession.Launch ();
+			Assert.Equal ("Play", SC_LangageManager.GetText (0));
+		}
+		finally
+		{
+			CultureInfo.CurrentUICulture = Saved;
+		}
 	}
 }

@@ -125,7 +125,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Each active object that shows a sprite or a text, with its place on screen in pixels.
+		/// Each active object on screen that shows a sprite or a text, with its place in pixels;
+		/// sprites from Resources are named by their path.
 		/// </summary>
 		public static List<string> Visible ()
 		{
@@ -137,7 +138,7 @@ namespace UnityEngine
 				string s_Shows = null;
 				foreach (Component c in go.Li_Components)
 				{
-					if (c is SpriteRenderer sr && sr.enabled && sr.sprite != null && sr.color.a > 0f) s_Shows = "sprite " + sr.sprite.name;
+					if (c is SpriteRenderer sr && sr.enabled && sr.sprite != null && sr.color.a > 0f) s_Shows = "sprite " + (sr.sprite.s_Path ?? sr.sprite.name);
 					else if (c is UI.Image img && img.enabled && img.color.a > 0f) s_Shows = "image " + (img.sprite != null ? img.sprite.name : "");
 					else if (c is TextMesh tm && !string.IsNullOrEmpty (tm.text)) s_Shows = "text \"" + tm.text + "\"";
 					else if (c is UI.Text txt && txt.enabled && !string.IsNullOrEmpty (txt.text)) s_Shows = "text \"" + txt.text + "\"";

@@ -72,6 +72,14 @@ namespace UnityEngine
 
 		public Transform transform { get { return (Transform)Li_Components[0]; } }
 
+		/// <summary>
+		/// The first active object of that name.
+		/// </summary>
+		public static GameObject Find (string name)
+		{
+			return Host.Li_Objects.Find (go => go.activeInHierarchy && go.name == name);
+		}
+
 		public bool activeSelf { get { return b_Active; } }
 
 		public bool activeInHierarchy

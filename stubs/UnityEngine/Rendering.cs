@@ -7,6 +7,8 @@ namespace UnityEngine
 {
 	public class Sprite : Object
 	{
+		internal string s_Path;
+
 		/// <summary>
 		/// A blank placeholder of this name; only the stand-in makes sprites this way.
 		/// </summary>

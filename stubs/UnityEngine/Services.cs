@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -116,7 +117,10 @@ namespace UnityEngine
 		{
 			Dictionary<string, string> prefs = Read ();
 			prefs[key] = value;
-			if (Host.PlayerPrefsFile != null) File.WriteAllText (Host.PlayerPrefsFile, JsonSerializer.Serialize (prefs));
+			if (Host.PlayerPrefsFile != null)
+			{
+				File.WriteAllText (Host.PlayerPrefsFile, JsonSerializer.Serialize (prefs, new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+			}
 		}
 	}
 
@@ -130,14 +134,14 @@ namespace UnityEngine
 
 		public static T Load<T> (string path) where T : Object
 		{
-			return File.Exists (Root (path) + ".png") ? (T)(Object)new Sprite (Path.GetFileName (path)) : null;
+			return File.Exists (Root (path) + ".png") ? (T)(Object)new Sprite (Path.GetFileName (path)) { s_Path = path } : null;
 		}
 
 		public static T[] LoadAll<T> (string path) where T : Object
 		{
 			if (!Directory.Exists (Root (path))) return new T[0];
 			return Directory.GetFiles (Root (path), "*.png").OrderBy (f => f, StringComparer.Ordinal)
-				.Select (f => (T)(Object)new Sprite (Path.GetFileNameWithoutExtension (f))).ToArray ();
+				.Select (f => (T)(Object)new Sprite (Path.GetFileNameWithoutExtension (f)) { s_Path = path + "/" + Path.GetFileNameWithoutExtension (f) }).ToArray ();
 		}
 
 		/// <summary>
