@@ -53,12 +53,20 @@ public static class GameSession
 	/// </summary>
 	public static string Do (params string[] Li_Commands)
 	{
+		return Printed (() => { foreach (string s in Li_Commands) Program.Run (s); });
+	}
+
+	/// <summary>
+	/// What the game printed while the action ran; it must throw nothing in its messages.
+	/// </summary>
+	public static string Printed (Action Act)
+	{
 		TextWriter Out = Console.Out;
 		StringWriter Printed = new StringWriter ();
 		Console.SetOut (Printed);
 		try
 		{
-			foreach (string s in Li_Commands) Program.Run (s);
+			Act ();
 		}
 		finally
 		{
