@@ -309,7 +309,7 @@ namespace UnityEngine
 				GameObject copy = CopyTree (original, null, map);
 				foreach (KeyValuePair<object, object> kv in map.ToArray ())
 				{
-					if (kv.Key is Component) CopyFields (kv.Key, kv.Value, map, kv.Key.GetType ().Assembly == typeof (Host).Assembly);
+					if (kv.Key is Component) CopyFields (kv.Key, kv.Value, map);
 				}
 				return copy;
 			}
@@ -331,13 +331,16 @@ namespace UnityEngine
 			return copy;
 		}
 
-		static void CopyFields (object from, object to, Dictionary<object, object> map, bool b_AllFields)
+		/// <summary>
+		/// The game's public fields, and all of the stand-in's own but those it marks as not copied.
+		/// </summary>
+		static void CopyFields (object from, object to, Dictionary<object, object> map)
 		{
 			for (Type t = from.GetType (); t != typeof (Object) && t != typeof (object); t = t.BaseType)
 			{
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.IsDefined (typeof (NonSerializedAttribute), false) || !(f.IsPublic || b_AllFields || t.Assembly == typeof (Host).Assembly)) continue;
+					if (f.IsDefined (typeof (NonSerializedAttribute), false) || !(f.IsPublic || t.Assembly == typeof (Host).Assembly)) continue;
 					f.SetValue (to, CopyValue (f.GetValue (from), map));
 				}
 			}
@@ -365,7 +368,7 @@ namespace UnityEngine
 			{
 				object copy = Activator.CreateInstance (t, true);
 				map[v] = copy;
-				CopyFields (v, copy, map, false);
+				CopyFields (v, copy, map);
 				return copy;
 			}
 			return v;

@@ -43,11 +43,6 @@ namespace UnityEngine
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float f) { return new Vector3 (a.x * f, a.y * f, a.z * f); }
-		public static Vector3 operator * (float f, Vector3 a) { return a * f; }
-		public static bool operator == (Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
-		public static bool operator != (Vector3 a, Vector3 b) { return !(a == b); }
-		public override bool Equals (object o) { return o is Vector3 v && v == this; }
-		public override int GetHashCode () { return HashCode.Combine (x, y, z); }
 
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t)
 		{
@@ -82,24 +77,6 @@ namespace UnityEngine
 			double half = degrees * Math.PI / 360.0;
 			float s = (float)Math.Sin (half);
 			return new Quaternion (axis.x * s, axis.y * s, axis.z * s, (float)Math.Cos (half));
-		}
-
-		public Vector3 eulerAngles
-		{
-			get
-			{
-				double sinX = 2.0 * (w * x - y * z);
-				double ex = Math.Abs (sinX) >= 1.0 ? Math.PI / 2 * Math.Sign (sinX) : Math.Asin (sinX);
-				double ey = Math.Atan2 (2.0 * (w * y + x * z), 1.0 - 2.0 * (x * x + y * y));
-				double ez = Math.Atan2 (2.0 * (w * z + x * y), 1.0 - 2.0 * (x * x + z * z));
-				return new Vector3 (Degrees (ex), Degrees (ey), Degrees (ez));
-			}
-		}
-
-		static float Degrees (double radians)
-		{
-			float f = (float)(radians * 180.0 / Math.PI);
-			return f < 0f ? f + 360f : f;
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b)

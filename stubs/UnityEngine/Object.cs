@@ -35,12 +35,6 @@ namespace UnityEngine
 		public override int GetHashCode () { return base.GetHashCode (); }
 		public override string ToString () { return name; }
 
-		public static Object Instantiate (Object original)
-		{
-			GameObject GA_Original = (GameObject)original;
-			return Instantiate (original, GA_Original.transform.position, GA_Original.transform.rotation);
-		}
-
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject GA_Copy = Host.Copy ((GameObject)original);
@@ -258,12 +252,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return T_Parent; } set { SetParent (value); } }
 
-		public int childCount { get { return Li_Children.Count; } }
-
-		public Transform GetChild (int index) { return Li_Children[index]; }
-
-		public Transform Find (string name) { return Li_Children.Find (t => t.name == name); }
-
 		public void SetParent (Transform value) { SetParent (value, true); }
 
 		/// <summary>
@@ -286,7 +274,6 @@ namespace UnityEngine
 
 		public Vector3 localEulerAngles
 		{
-			get { return rotation.eulerAngles; }
 			set { rotation = Quaternion.Euler (value); }
 		}
 

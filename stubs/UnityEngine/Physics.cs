@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
@@ -42,7 +41,6 @@ namespace UnityEngine
 
 	public class Collider2D : Behaviour
 	{
-		public bool isTrigger = true;
 	}
 
 	public class BoxCollider2D : Collider2D
