@@ -216,4 +216,14 @@ public class RunTests
 		Assert.Equal ("Characters", GameObject.Find ("Hero").GetComponent<SpriteRenderer> ().sortingLayerName);
 		Assert.Equal (2, GameObject.Find ("Ball").GetComponent<SpriteRenderer> ().sortingOrder);
 	}
+
+	[Fact]
+	public void SoundsPlayByNameAtFullVolumeUnlessGivenAndUnknownNamesPlayNothing ()
+	{
+		GameSession.Launch ();
+		GameSession.Do ("tap 1060 580", "wait 1");
+		Assert.Equal ("Sound: Coin at 1", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin")).Trim ());
+		Assert.Equal ("Sound: Coin at 0.3", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin", 0.3f)).Trim ());
+		Assert.Empty (GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Nothing")));
+	}
 }

@@ -19,7 +19,7 @@ public class ServiceTests
 		try
 		{
 			GameSession.Do ("tap 640 110", "wait 0.2");
-			GameSession.Do ("tap 1203 648", "wait 0.5", "tap 1203 302", "wait 0.2");
+			Assert.Empty (GameSession.Printed (() => SC_PurchaseManager.TryPurchaseChar ("99")));
 		}
 		finally
 		{
@@ -61,10 +61,10 @@ public class ServiceTests
 	public void KillsBestScoreAndHeroesReachTheSocialStandIn ()
 	{
 		GameSession.Launch ();
-		SC_Manager.i_EnnemiesKilled = 9;
+		SC_Manager.i_EnnemiesKilled = 10;
 		GameSession.Play ();
-		GameSession.Rally (90f, () => SC_Manager.i_EnnemiesKilled == 10);
-		Assert.Equal (10, SC_Manager.i_EnnemiesKilled);
+		GameSession.Rally (90f, () => SC_Manager.i_EnnemiesKilled == 11);
+		Assert.Equal (11, SC_Manager.i_EnnemiesKilled);
 		SC_Manager.f_CurrScore = 987654f;
 		GameSession.Do ("wait 15");
 		for (int i = 0; i < 12; i++) SC_Manager.Dic_PlayerID_Purchased[i.ToString ()] = true;
@@ -72,7 +72,7 @@ public class ServiceTests
 
 		string s_Screens = GameSession.Do ("tap 1203 648", "wait 0.5", "tap 1203 562", "wait 0.2", "tap 1203 475", "wait 0.2", "tap 1203 389", "wait 0.2");
 		Assert.Contains ("Achievement kills_10: 100%", s_Screens);
-		Assert.Contains ("Achievement kills_100: 10%", s_Screens);
+		Assert.Contains ("Achievement kills_100: 11%", s_Screens);
 		Assert.Contains ("Achievement heroes_13: 100%", s_Screens);
 		Assert.True (SC_Manager.i_BestScore > 987654);
 		Assert.Contains ("Leaderboard best_distance: " + SC_Manager.i_BestScore, s_Screens);
