@@ -8,13 +8,7 @@ namespace UnityEngine
 {
 	public class LocalUser
 	{
-		public bool authenticated { get; private set; }
-
-		public void Authenticate (Action<bool> callback)
-		{
-			authenticated = true;
-			callback (true);
-		}
+		public void Authenticate (Action<bool> callback) { callback (true); }
 	}
 
 	public static class Social
