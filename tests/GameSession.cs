@@ -16,6 +16,11 @@ using Xunit;
 public static class GameSession
 {
 	public static string PrefsFile;
+
+	/// <summary>
+	/// A tap on the cross promo's close button.
+	/// </summary>
+	public const string s_ClosePromo = "tap 1060 580";
 	static Dictionary<FieldInfo, object> Dic_Statics;
 
 	/// <summary>
@@ -81,7 +86,7 @@ public static class GameSession
 	/// </summary>
 	public static void Play ()
 	{
-		Do ("tap 1060 580", "wait 1", "tap 640 396", "wait 0.1");
+		Do (s_ClosePromo, "wait 1", "tap 640 396", "wait 0.1");
 	}
 
 	/// <summary>

@@ -58,7 +58,7 @@ public class LaunchTests
 		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=com.example.puckgame", s_Blocked);
 		Assert.False (SC_Manager.b_GameStarted);
 
-		GameSession.Do ("tap 1060 580", "wait 0.3");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 0.3");
 		Assert.NotNull (GameSession.Seen ("CrossPromo"));
 		Assert.False (SC_ManagerButton.b_canPushButton);
 		GameSession.Do ("wait 0.3");

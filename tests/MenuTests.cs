@@ -5,13 +5,11 @@ using Xunit;
 
 public class MenuTests
 {
-	const string s_Open = "tap 1060 580";
-
 	[Fact]
 	public void AButtonShowsItsPushRunsOnReleaseAndCancelsWhenThePointerLeaves ()
 	{
 		GameSession.Launch ();
-		GameSession.Do (s_Open, "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1");
 		Material Mat_Play = GameObject.Find ("Play").GetComponent<SpriteRenderer> ().material;
 		string s_Pushed = GameSession.Printed (() =>
 		{
@@ -59,7 +57,7 @@ public class MenuTests
 	public void OptionIconsUnfoldAndFoldBack ()
 	{
 		GameSession.Launch ();
-		GameSession.Do (s_Open, "wait 1", "tap 1203 648", "wait 0.1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 1203 648", "wait 0.1");
 		float f_Y = GameObject.Find ("Rate").transform.position.y;
 		Assert.InRange (f_Y, -3.5f, 3.5f);
 		GameSession.Do ("wait 0.3");
@@ -76,7 +74,7 @@ public class MenuTests
 	public void CreditsReplaceTheMenuUntilBack ()
 	{
 		GameSession.Launch ();
-		GameSession.Do (s_Open, "wait 1", "tap 1203 648", "wait 0.5", "tap 1203 216", "wait 0.2");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 1203 648", "wait 0.5", "tap 1203 216", "wait 0.2");
 		Assert.NotNull (GameSession.Seen ("CreditsText"));
 		Assert.Null (GameSession.Seen ("Title"));
 		Assert.DoesNotContain ("WooshJ", GameSession.Do ("tap 640 600", "wait 0.1"));
@@ -92,7 +90,7 @@ public class MenuTests
 	{
 		GameSession.Launch ();
 		SC_Manager.Dic_PlayerID_Purchased["9"] = true;
-		GameSession.Do (s_Open, "wait 1", "tap 424 252", "wait 0.5");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 424 252", "wait 0.5");
 		Assert.Equal (new Vector2 (256f, 256f), ((RectTransform)GameObject.Find ("12").transform).sizeDelta);
 		Assert.Equal (new Vector2 (165f, 165f), ((RectTransform)GameObject.Find ("11").transform).sizeDelta);
 		Assert.Equal ("Name: text \"Hero 12\" at (640, 250)", GameSession.Seen ("Name"));
@@ -112,7 +110,7 @@ public class MenuTests
 	{
 		GameSession.Launch ();
 		SC_Manager.Dic_BallID_Purchased["12"] = true;
-		GameSession.Do (s_Open, "wait 1", "tap 424 252", "wait 0.5", "tap 640 110", "wait 0.5", "drag 500 420 756 420", "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 424 252", "wait 0.5", "tap 640 110", "wait 0.5", "drag 500 420 756 420", "wait 1");
 		Assert.Equal ("Name: text \"Ball 12\" at (640, 250)", GameSession.Seen ("Name"));
 		GameSession.Do ("tap 640 110", "wait 0.5");
 		Assert.Null (GameSession.Seen ("Name"));
@@ -126,7 +124,7 @@ public class MenuTests
 	public void TheCasinoDrawsForAHundredCoinsAndRevealsThePrize ()
 	{
 		GameSession.Launch ();
-		GameSession.Do (s_Open, "wait 1", "tap 856 252", "wait 0.2");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 856 252", "wait 0.2");
 		Assert.NotNull (GameSession.Seen ("BuyGrey"));
 		Assert.Null (GameSession.Seen ("Buy"));
 		GameSession.Do ("tap 120 80", "wait 0.2");
@@ -158,7 +156,7 @@ public class MenuTests
 	{
 		GameSession.Launch ();
 		SC_Manager.i_Coins = 150;
-		GameSession.Do (s_Open, "wait 1", "tap 856 252", "wait 0.2", "tap 120 80", "wait 0.1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 856 252", "wait 0.2", "tap 120 80", "wait 0.1");
 		string s_First = GameSession.Seen ("Casino");
 		GameSession.Do ("wait 0.3");
 		Assert.NotEqual (s_First, GameSession.Seen ("Casino"));
@@ -175,7 +173,7 @@ public class MenuTests
 	public void StorePagesOpenTheirAddresses ()
 	{
 		GameSession.Launch ();
-		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=", GameSession.Do (s_Open, "wait 1", "tap 1203 648", "wait 0.5", "tap 1203 130", "wait 0.1"));
+		Assert.Contains ("OpenURL: https://play.google.com/store/apps/details?id=", GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 1203 648", "wait 0.5", "tap 1203 130", "wait 0.1"));
 		GameObject GA_Store = GameObject.Find ("OpenStore");
 		Assert.Contains ("OpenURL: https://itunes.apple.com/app/id972629433", GameSession.Printed (() => GA_Store.SendMessage ("OpenUrliOS", SendMessageOptions.RequireReceiver)));
 		Assert.Contains ("OpenURL: http://www.windowsphone.com/fr-fr/store/app/", GameSession.Printed (() => GA_Store.SendMessage ("OpenUrlWindowsStore", SendMessageOptions.RequireReceiver)));

@@ -38,7 +38,7 @@ public class RuleTests
 	public void LifeBarsShowTheSpriteForEachLifeLeft ()
 	{
 		GameSession.Launch ();
-		GameSession.Do ("tap 1060 580", "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1");
 		Transform T_Bar = SC_HUD.SetLifeBar (GameObject.Find ("Hero").transform);
 		SpriteRenderer SprR_Bar = T_Bar.GetComponent<SpriteRenderer> ();
 		Assert.Equal ("LifeBar5", SprR_Bar.sprite.name);
@@ -77,7 +77,7 @@ public class RuleTests
 	{
 		GameSession.Launch ();
 		SC_Manager.i_Coins = 150;
-		GameSession.Do ("tap 1060 580", "wait 1", "tap 856 252", "wait 0.2");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 856 252", "wait 0.2");
 		SC_Manager.i_Coins = 99;
 		Assert.DoesNotContain ("Casino", GameSession.Do ("tap 640 150", "wait 0.2"));
 		Assert.Equal (99, SC_Manager.i_Coins);
@@ -89,7 +89,7 @@ public class RuleTests
 	public void TheCarouselStopsAtItsEndsAndNamesTheItemNearestTheCentre ()
 	{
 		GameSession.Launch ();
-		GameSession.Do ("tap 1060 580", "wait 1", "tap 424 252", "wait 0.5");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 424 252", "wait 0.5");
 		RectTransform RectT_Caroussel = (RectTransform)GameObject.Find ("Caroussel").transform;
 		GameSession.Do ("drag 100 420 1200 420", "wait 1", "drag 100 420 1200 420", "wait 1");
 		Assert.Equal (0f, RectT_Caroussel.anchoredPosition.x);
@@ -113,7 +113,7 @@ public class RuleTests
 	public void AToggleButtonLooksPushedWhileOnAndACancelRunsNothing ()
 	{
 		GameSession.Launch ();
-		GameSession.Do ("tap 1060 580", "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1");
 		SC_Button _Options = GameObject.Find ("Options").GetComponent<SC_Button> ();
 		_Options.b_Toggle = true;
 		Material Mat_Options = _Options.GetComponent<SpriteRenderer> ().material;

@@ -221,7 +221,7 @@ public class RunTests
 	public void SoundsPlayByNameAtFullVolumeUnlessGivenAndUnknownNamesPlayNothing ()
 	{
 		GameSession.Launch ();
-		GameSession.Do ("tap 1060 580", "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1");
 		Assert.Equal ("Sound: Coin at 1", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin")).Trim ());
 		Assert.Equal ("Sound: Coin at 0.3", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin", 0.3f)).Trim ());
 		Assert.Empty (GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Nothing")));

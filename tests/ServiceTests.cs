@@ -7,7 +7,7 @@ public class ServiceTests
 	public void BuyingOwnsAndSavesOnlyWhatTheStorePaysFor ()
 	{
 		GameSession.Launch ();
-		GameSession.Do ("tap 1060 580", "wait 1", "tap 424 252", "wait 0.5", "drag 640 420 1000 420", "wait 1");
+		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 424 252", "wait 0.5", "drag 640 420 1000 420", "wait 1");
 		Assert.Equal ("Price: text \"0.99 €\" at (640, 200)", GameSession.Seen ("Price"));
 		Assert.Equal ("Name: text \"Hero 9\" at (640, 250)", GameSession.Seen ("Name"));
 
