@@ -231,6 +231,7 @@ namespace UnityEngine
 			foreach (Component c in go.Li_Components.ToArray ())
 			{
 				if (c is MonoBehaviour) Enable ((MonoBehaviour)c);
+				else if (c is Animator) ((Animator)c).Restart ();
 			}
 			foreach (Transform t in go.transform.Li_Children.ToArray ()) Activated (t.gameObject);
 		}

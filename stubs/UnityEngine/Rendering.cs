@@ -130,8 +130,9 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Plays the clips it was given; the first one is the state it starts in. Each frame it
-	/// advances by deltaTime and runs the keys it passes, a key at 0 when a state starts.
+	/// Plays the clips it was given; the first one is the state it starts in, and starts again
+	/// in when its object is activated again. Each frame it advances by deltaTime and runs the
+	/// keys it passes, a key at 0 when a state starts.
 	/// </summary>
 	public class Animator : Behaviour
 	{
@@ -161,6 +162,11 @@ namespace UnityEngine
 		}
 
 		public void SetBool (string name, bool value) { Dic_Bools[name] = value; }
+
+		internal void Restart ()
+		{
+			if (Li_Clips.Count > 0) Play (Li_Clips[0].s_State);
+		}
 
 		internal void Step (float dt)
 		{
