@@ -1,6 +1,6 @@
 // Stands in for the in-app purchase library that SC_PurchaseManager imports. No store is reached:
 // it holds the product listing a store console would, and answers every purchase unpaid unless a
-// test has set the answer.
+// test has set the answer; a product that is not listed is never paid.
 using System;
 using System.Collections.Generic;
 
@@ -26,12 +26,13 @@ namespace SampleClassLibrary
 		}
 
 		/// <summary>
-		/// Answers (SKU, paid) through the callback.
+		/// Answers (SKU, paid) through the callback; an SKU that is not listed is not paid.
 		/// </summary>
 		public static void Purchase (string sku, Action<string, bool> onResult)
 		{
-			Console.WriteLine ("Store: purchase of " + sku + (b_Paid ? " paid" : " not paid"));
-			onResult (sku, b_Paid);
+			bool b_PaidNow = b_Paid && Dic_Prices.ContainsKey (sku);
+			Console.WriteLine ("Store: purchase of " + sku + (b_PaidNow ? " paid" : " not paid"));
+			onResult (sku, b_PaidNow);
 		}
 
 		/// <summary>
