@@ -46,10 +46,9 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = new Vector2 (1f, 1f);
-		public Vector2 offset;
 
-		internal Vector2 Min { get { return (Vector2)transform.position + offset - size / 2f; } }
-		internal Vector2 Max { get { return (Vector2)transform.position + offset + size / 2f; } }
+		internal Vector2 Min { get { return (Vector2)transform.position - size / 2f; } }
+		internal Vector2 Max { get { return (Vector2)transform.position + size / 2f; } }
 
 		internal bool Contains (Vector2 p) { return p.x >= Min.x && p.x <= Max.x && p.y >= Min.y && p.y <= Max.y; }
 
@@ -127,9 +126,9 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-
-		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Ray (Vector3 origin, Vector3 direction)
+		{
+		}
 	}
 
 	public struct RaycastHit

@@ -10,7 +10,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public enum SystemLanguage
 	{
