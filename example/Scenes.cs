@@ -180,7 +180,7 @@ public static class Scenes
 		SC_CoinManager _Coins = GA_CoinCanvas.AddComponent<SC_CoinManager> ();
 		_Coins._Cam = _Cam;
 		_Coins._Canvas = (RectTransform)GA_CoinCanvas.transform;
-		_Coins.AC_Curve = new AnimationCurve ();
+		_Coins.AC_Curve = AnimationCurve.Linear (0f, 0f, 1f, 1f);
 		_Coins.GA_PrefabCoin = Panel ("UICoin", GA_CoinCanvas.transform, Vector2.zero, new Vector2 (40f, 40f), "Coin");
 		_Coins.GA_PrefabCoin.SetActive (false);
 		_Coins.RectT_FixedCoinDestination = (RectTransform)Panel ("CoinDestination", GA_CoinCanvas.transform, new Vector2 (90f, 670f), new Vector2 (40f, 40f)).transform;
@@ -278,7 +278,7 @@ public static class Scenes
 		_UI.Text_Coins462 = Text_CasinoCoins;
 		_UI.Li_TMeshCoins = new List<TextMesh> { TM_Coins0, TM_Coins1 };
 		_UI.Li_T_Icons = Li_Icons;
-		_UI.AC_Curve = new AnimationCurve ();
+		_UI.AC_Curve = AnimationCurve.Linear (0f, 0f, 1f, 1f);
 		_UI.GA_CreditsScreen = GA_Credits;
 		_UI.GA_CharSelectionScreen = GA_CharShop;
 		_UI.GA_BallStore = GA_BallShop;
@@ -300,7 +300,7 @@ public static class Scenes
 			.Select (i => (RectTransform)Panel (i.ToString (), RectT_Caroussel, Vector2.zero, new Vector2 (128f, 128f), "Locked").transform).ToList ();
 		_Shop.Li_NameElements = Enumerable.Range (0, i_Count).Select (i => s_ItemName + i).ToList ();
 		_Shop.Li_WhiteSprites = Enumerable.Range (0, i_Count).Select (i => new Sprite (s_ItemName.Trim () + "White" + i)).ToList ();
-		_Shop.ACurve = new AnimationCurve ();
+		_Shop.ACurve = AnimationCurve.Linear (0f, 0f, 1f, 1f);
 		_Shop.Txt_Name = Label (Panel ("Name", GA_Shop.transform, new Vector2 (640f, 250f), new Vector2 (300f, 50f)), "");
 		Text Txt_PriceBuy = Label (Panel ("Price", GA_Shop.transform, new Vector2 (640f, 200f), new Vector2 (300f, 50f)), "");
 		_Shop.Txt_PriceBuy = Txt_PriceBuy;

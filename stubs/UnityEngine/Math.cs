@@ -147,20 +147,22 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Straight lines between its keys, held flat past either end; with no keys given it runs
-	/// from (0, 0) to (1, 1).
+	/// Straight lines between its keys, held flat past either end; with no keys it is 0.
 	/// </summary>
 	public class AnimationCurve
 	{
 		public Keyframe[] keys;
 
-		public AnimationCurve (params Keyframe[] keys)
+		public AnimationCurve (params Keyframe[] keys) { this.keys = keys; }
+
+		public static AnimationCurve Linear (float timeStart, float valueStart, float timeEnd, float valueEnd)
 		{
-			this.keys = keys.Length > 0 ? keys : new[] { new Keyframe (0f, 0f), new Keyframe (1f, 1f) };
+			return new AnimationCurve (new Keyframe (timeStart, valueStart), new Keyframe (timeEnd, valueEnd));
 		}
 
 		public float Evaluate (float t)
 		{
+			if (keys.Length == 0) return 0f;
 			if (t <= keys[0].time) return keys[0].value;
 			for (int i = 1; i < keys.Length; i++)
 			{
