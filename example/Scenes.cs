@@ -288,8 +288,9 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// A carousel of items named "0".."count-1", their names and white sprites, the name and
-	/// price texts, and the Play and Buy buttons; returns the price text.
+	/// A carousel of items named "0".."count-1", their names and white sprites, the name text
+	/// (holding the first item's name, the one the shop starts at) and price text, and the Play
+	/// and Buy buttons; returns the price text.
 	/// </summary>
 	static Text FillShop (dynamic _Shop, GameObject GA_Shop, int i_Count, string s_ItemName, UnityAction Choose, UnityAction Buy)
 	{
@@ -301,7 +302,7 @@ public static class Scenes
 		_Shop.Li_NameElements = Enumerable.Range (0, i_Count).Select (i => s_ItemName + i).ToList ();
 		_Shop.Li_WhiteSprites = Enumerable.Range (0, i_Count).Select (i => new Sprite (s_ItemName.Trim () + "White" + i)).ToList ();
 		_Shop.ACurve = AnimationCurve.Linear (0f, 0f, 1f, 1f);
-		_Shop.Txt_Name = Label (Panel ("Name", GA_Shop.transform, new Vector2 (640f, 250f), new Vector2 (300f, 50f)), "");
+		_Shop.Txt_Name = Label (Panel ("Name", GA_Shop.transform, new Vector2 (640f, 250f), new Vector2 (300f, 50f)), s_ItemName + 0);
 		Text Txt_PriceBuy = Label (Panel ("Price", GA_Shop.transform, new Vector2 (640f, 200f), new Vector2 (300f, 50f)), "");
 		_Shop.Txt_PriceBuy = Txt_PriceBuy;
 		_Shop.GA_PlayButton = Tap ("Play", GA_Shop.transform, new Vector2 (640f, 110f), new Vector2 (240f, 90f), "Play", Choose).gameObject;
