@@ -36,7 +36,9 @@ public static class Scenes
 			}
 		}
 
-		GameObject GA_Camera = Make ("Main Camera", new Vector3 (0f, 0f, -10f));
+		// The camera sits at local zero under a parent at z -10: SC_CameraSystem ends a shake at
+		// local zero.
+		GameObject GA_Camera = Make ("Main Camera", new Vector3 (0f, 0f, -10f), Make ("CameraParent", new Vector3 (0f, 0f, -10f)).transform);
 		Camera _Cam = GA_Camera.AddComponent<Camera> ();
 		_Cam.orthographicSize = 5f;
 

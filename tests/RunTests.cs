@@ -50,13 +50,13 @@ public class RunTests
 		string s_Printed = GameSession.Rally (10f, () => SC_PlayerHitCollider.b_BallTouched);
 		Assert.Contains ("Sound: FrappeJ at 1", s_Printed);
 		Assert.Equal (0f, Time.timeScale);
-		Assert.NotEqual (Vector3.zero, GameObject.Find ("Main Camera").transform.position);
+		Assert.NotEqual (Vector3.zero, GameObject.Find ("Main Camera").transform.localPosition);
 		Assert.Null (GameSession.Seen ("FireBall"));
 
 		float f_X = BallX ();
 		GameSession.Do ("wait 0.2");
 		Assert.Equal (1f, Time.timeScale);
-		Assert.Equal (Vector3.zero, GameObject.Find ("Main Camera").transform.position);
+		Assert.Equal (new Vector3 (0f, 0f, -10f), GameObject.Find ("Main Camera").transform.position);
 		Assert.True (BallX () > f_X);
 	}
 
