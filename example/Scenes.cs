@@ -213,7 +213,6 @@ public static class Scenes
 		Text Text_CasinoCoins = Label (Panel ("Coins", GA_Casino.transform, new Vector2 (1180f, 680f), new Vector2 (150f, 50f)), "");
 
 		GameObject GA_StartMenu = Make ("StartMenu", Vector3.zero);
-		Word (GA_StartMenu, "Title", new Vector3 (0f, 3f, 0f), "PUNCH THE BALL");
 		WorldButton (GA_StartMenu, "Play", new Vector3 (0f, 0.5f, 0f), new Vector2 (3f, 1.2f), GA_Manager, "StartLevel");
 		WorldButton (GA_StartMenu, "Shop", new Vector3 (-3f, -1.5f, 0f), new Vector2 (2f, 1.2f), _UI.gameObject, "ShowStoreCharSelectionScreen");
 		SpriteRenderer SprR_Casino0 = WorldButton (GA_StartMenu, "Casino", new Vector3 (3f, -1.5f, 0f), new Vector2 (2f, 1.2f), _UI.gameObject, "ShowCasinoScreen").GetComponent<SpriteRenderer> ();

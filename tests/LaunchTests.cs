@@ -16,7 +16,6 @@ public class LaunchTests
 		GameSession.Launch (GameSession.PrefsFile);
 		string s_Look = GameSession.Do ("look");
 
-		Assert.Contains ("Title: text \"PUNCH THE BALL\"", s_Look);
 		Assert.Contains ("Play: sprite PlayButton at (640, 396)", s_Look);
 		Assert.Contains ("Coins: text \"57\"", s_Look);
 		Assert.Contains ("CrossPromo: image PromoBackground", s_Look);

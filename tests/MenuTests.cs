@@ -76,12 +76,12 @@ public class MenuTests
 		GameSession.Launch ();
 		GameSession.Do (GameSession.s_ClosePromo, "wait 1", "tap 1203 648", "wait 0.5", "tap 1203 216", "wait 0.2");
 		Assert.NotNull (GameSession.Seen ("CreditsText"));
-		Assert.Null (GameSession.Seen ("Title"));
+		Assert.Null (GameSession.Seen ("Play"));
 		Assert.DoesNotContain ("WooshJ", GameSession.Do ("tap 640 600", "wait 0.1"));
 
 		GameSession.Do ("tap 640 100", "wait 0.2");
 		Assert.Null (GameSession.Seen ("CreditsText"));
-		Assert.NotNull (GameSession.Seen ("Title"));
+		Assert.Equal ("Play: sprite PlayButton at (640, 396)", GameSession.Seen ("Play"));
 		Assert.Contains ("WooshJ", GameSession.Do ("tap 640 600", "wait 0.1"));
 	}
 
@@ -114,7 +114,7 @@ public class MenuTests
 		Assert.Equal ("Name: text \"Ball 12\" at (640, 250)", GameSession.Seen ("Name"));
 		GameSession.Do ("tap 640 110", "wait 0.5");
 		Assert.Null (GameSession.Seen ("Name"));
-		Assert.NotNull (GameSession.Seen ("Title"));
+		Assert.Equal ("Play: sprite PlayButton at (640, 396)", GameSession.Seen ("Play"));
 		Assert.Equal ("12Ball", GameObject.Find ("Ball").GetComponent<SpriteRenderer> ().sprite.name);
 		Assert.Equal (12, SC_Manager.i_LastIDBallUsed);
 		Assert.Contains ("\"i_LastIDBallUsed\":12,", PlayerPrefs.GetString ("PlayerData"));
@@ -128,7 +128,7 @@ public class MenuTests
 		Assert.NotNull (GameSession.Seen ("BuyGrey"));
 		Assert.Null (GameSession.Seen ("Buy"));
 		GameSession.Do ("tap 120 80", "wait 0.2");
-		Assert.NotNull (GameSession.Seen ("Title"));
+		Assert.Equal ("Play: sprite PlayButton at (640, 396)", GameSession.Seen ("Play"));
 
 		SC_Manager.i_Coins = 150;
 		Dictionary<string, bool> Dic_Chars = new Dictionary<string, bool> (SC_Manager.Dic_PlayerID_Purchased);

@@ -12,7 +12,6 @@ public class RunTests
 		GameSession.Launch ();
 		GameSession.Play ();
 		string s_Look = GameSession.Do ("look");
-		Assert.DoesNotContain ("Title:", s_Look);
 		Assert.DoesNotContain ("Play:", s_Look);
 		Assert.Contains ("Score: text", s_Look);
 		Assert.Contains ("Ball: sprite Balls/Balls/14Ball", s_Look);
