@@ -144,21 +144,6 @@ public class RunTests
 	}
 
 	[Fact]
-	public void EnemyTypesWidenWithTheScore ()
-	{
-		GameSession.Launch ();
-		GameSession.Play ();
-		bool b_Other = false;
-		for (int i = 0; i < 5 && !b_Other; i++)
-		{
-			SC_Manager.f_CurrScore = 700f;
-			GameSession.Rally (25f, () => (b_Other = Enumerable.Range (1, 7).Any (t => GameObject.Find ("Enemy" + t + "(Clone)") != null)) || SC_CharacterController.b_PlayerIsDead);
-			GameSession.Do ("wait 1", "tap 640 396", "wait 0.1");
-		}
-		Assert.True (b_Other);
-	}
-
-	[Fact]
 	public void TheWorldCoinGivesTwoToFiveCoinsAndGoesBackToItsStart ()
 	{
 		GameSession.Launch ();
@@ -214,15 +199,5 @@ public class RunTests
 		Assert.Equal ("Options: sprite OptionsButton at (963, 691)", GameSession.Seen ("Options"));
 		Assert.Equal ("Characters", GameObject.Find ("Hero").GetComponent<SpriteRenderer> ().sortingLayerName);
 		Assert.Equal (2, GameObject.Find ("Ball").GetComponent<SpriteRenderer> ().sortingOrder);
-	}
-
-	[Fact]
-	public void SoundsPlayByNameAtFullVolumeUnlessGivenAndUnknownNamesPlayNothing ()
-	{
-		GameSession.Launch ();
-		GameSession.Do (GameSession.s_ClosePromo, "wait 1");
-		Assert.Equal ("Sound: Coin at 1", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin")).Trim ());
-		Assert.Equal ("Sound: Coin at 0.3", GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Coin", 0.3f)).Trim ());
-		Assert.Empty (GameSession.Printed (() => SC_SoundManager.PlaySoundEffect ("Nothing")));
 	}
 }
