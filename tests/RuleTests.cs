@@ -87,6 +87,7 @@ public class RuleTests
 		Assert.DoesNotContain ("Casino", GameSession.Do ("tap 640 150", "wait 0.2"));
 		Assert.Equal (99, SC_Manager.i_Coins);
 		Assert.NotNull (GameSession.Seen ("Back"));
+		GameSession.Do ("wait 4.2");
 		Assert.Null (GameSession.Seen ("PrizeName"));
 	}
 

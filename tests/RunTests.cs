@@ -109,6 +109,8 @@ public class RunTests
 		string s_Set = GameSession.Seen ("Sky");
 
 		GameSession.Play ();
+		GameSession.Do ("wait 15", "tap 640 396", "wait 3");
+		Assert.Equal (s_Set, GameSession.Seen ("Sky"));
 		SC_Manager.i_GamesEnded = 2;
 		GameSession.Do ("wait 15", "tap 640 396", "wait 3");
 		Assert.NotEqual (s_Set, GameSession.Seen ("Sky"));

@@ -37,8 +37,9 @@ public class ServiceTests
 	{
 		GameSession.Launch ();
 		GameSession.Play ();
+		Assert.DoesNotContain ("Ads: interstitial shown", GameSession.Do ("wait 15"));
 		SC_Manager.i_GamesEnded = 4;
-		Assert.Contains ("Ads: interstitial shown", GameSession.Do ("wait 15"));
+		Assert.Contains ("Ads: interstitial shown", GameSession.Do ("tap 640 396", "wait 15"));
 
 		InAppStore.SetPaidAnswerForTests (true);
 		try
