@@ -50,7 +50,7 @@ public static class GameSession
 		AudioListener.volume = 1f;
 		Host.QuitRequested = false;
 		Host.Errors.Clear ();
-		Program.Start (s_PrefsFile);
+		Printed (() => Program.Start (s_PrefsFile));
 	}
 
 	/// <summary>
@@ -62,7 +62,8 @@ public static class GameSession
 	}
 
 	/// <summary>
-	/// What the game printed while the action ran; it must throw nothing in its messages.
+	/// What the game printed while the action ran; it must throw nothing in its messages and
+	/// report no error, as Unity's console would show either.
 	/// </summary>
 	public static string Printed (Action Act)
 	{
@@ -78,6 +79,7 @@ public static class GameSession
 			Console.SetOut (Out);
 		}
 		Assert.Empty (Host.Errors);
+		Assert.DoesNotContain ("Error: ", Printed.ToString ());
 		return Printed.ToString ();
 	}
 
