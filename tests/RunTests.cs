@@ -123,6 +123,9 @@ public class RunTests
 	{
 		GameSession.Launch ();
 		GameSession.Play ();
+		// The world coin can reach the hero in the frame of the kill; out of play, the coins
+		// counted are the kill's alone.
+		GameObject.Find ("Coin").SetActive (false);
 		GameSession.Do ("wait 0.5");
 		Transform T_Enemy = GameObject.Find ("Enemy0(Clone)").transform;
 		float f_X = T_Enemy.position.x;
