@@ -138,7 +138,7 @@ public class SC_BackgroundSystem : MonoBehaviour
 						{
 							Li_Layers[i].Li_T_AvailableTransforms.Add(Li_Layers[i].Li_T_UsedTransforms[o]);
 							Li_Layers[i].Li_T_UsedTransforms[o].gameObject.SetActive(false);
-							Li_Layers[i].Li_T_UsedTransforms.RemoveAt(o);
+							Li_Layers[i].Li_T_UsedTransforms.RemoveAt(o--);
 						}
 					}
 
@@ -147,7 +147,9 @@ public class SC_BackgroundSystem : MonoBehaviour
 					Li_Layers[i].f_Timer = Time.timeSinceLevelLoad + Random.Range(Li_BackgroundsConfigs[i_CurrentBackground].Li_Layers[i].V2_Delay.x, Li_BackgroundsConfigs[i_CurrentBackground].Li_Layers[i].V2_Delay.y);
 
 					// Spawns the first available object at the config start position with a random
-					// sprite from this layer.
+					// sprite from this layer; with the pool all in use the layer waits for the next
+					// timer.
+					if(Li_Layers[i].Li_T_AvailableTransforms.Count == 0) continue;
 					Li_Layers[i].Li_T_AvailableTransforms[0].position = Li_BackgroundsConfigs[i_CurrentBackground].Li_Layers[i].V2_StartPosition;
 					Li_Layers[i].Li_T_AvailableTransforms[0].gameObject.SetActive(true);
 					Li_Layers[i].Li_T_AvailableTransforms[0].GetComponent<SpriteRenderer>().sprite = Li_Layers[i].Li_Sprites[Random.Range(0, Li_Layers[i].Li_Sprites.Length)];

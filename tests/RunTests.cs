@@ -105,7 +105,10 @@ public class RunTests
 		float f_X = T_Item.position.x;
 		GameSession.Do ("wait 1");
 		Assert.InRange (f_X - T_Item.position.x, 3.4f, 3.6f);
+		// A layer that spawns faster than its pool of 10 comes back waits for a free object.
+		foreach (BackgroundConfig c in GameObject.Find ("BackgroundSystem").GetComponent<SC_BackgroundSystem> ().Li_BackgroundsConfigs) c.Li_Layers[3].V2_Delay = new Vector2 (0.2f, 0.2f);
 		GameSession.Do ("wait 40");
+		Assert.NotNull (GameSession.Seen ("Layer4Item(Clone)"));
 		string s_Set = GameSession.Seen ("Sky");
 
 		GameSession.Play ();
