@@ -37,7 +37,8 @@ public class SC_EnnemyGenerator : MonoBehaviour {
     public static bool b_BackgroundIsMoving = true;
 
     /// <summary>
-    /// Index into the available list of the next enemy to spawn, chosen ahead of time.
+    /// Index into the available list of the next enemy to spawn, chosen ahead of time; -1 while no
+    /// available enemy has an allowed type.
     /// </summary>
     int i_RandomPlusOne = 0;
 
@@ -68,14 +69,18 @@ public class SC_EnnemyGenerator : MonoBehaviour {
     {
         if (!SC_CharacterController.b_PlayerIsDead && SC_Manager.b_GameStarted)
         {
-            if (f_Couter <= Time.timeSinceLevelLoad)
+            if (i_RandomPlusOne < 0)
+            {
+                GetRandomEnnemi();
+            }
+
+            if (f_Couter <= Time.timeSinceLevelLoad && i_RandomPlusOne >= 0)
             {
                 // Difficulty is capped at a score of 1100; at 1000 the spawn gap shrinks from
                 // 3-4.5 s to 1.5-2.25 s.
                 float f_DiffFactor = Mathf.Clamp(SC_Manager.f_CurrScore, 0f, 1100f);
                 f_Couter = Time.timeSinceLevelLoad + Random.Range(3f - (1.5f * f_DiffFactor / 1000f), 4.5f - (2.25f * f_DiffFactor / 1000f));
-                // Relies on the pool never running dry; the chosen entry moves from available to
-                // used.
+                // The chosen entry moves from available to used.
                 Li_EnnemiesAvailable[i_RandomPlusOne].T_Ennemi.gameObject.SetActive(true);
                 Li_EnnemiesAvailable[i_RandomPlusOne].T_Ennemi.position = V2_StartPosition;
                 Li_EnnemisUsed.Add(Li_EnnemiesAvailable[i_RandomPlusOne]);
@@ -85,7 +90,7 @@ public class SC_EnnemyGenerator : MonoBehaviour {
 
                 // After choosing the next enemy, types 1, 3, 5 and 7 double the wait before they
                 // appear.
-                int i_TypeE = Li_EnnemiesAvailable[i_RandomPlusOne].i_Type;
+                int i_TypeE = i_RandomPlusOne < 0 ? 0 : Li_EnnemiesAvailable[i_RandomPlusOne].i_Type;
                 if (i_TypeE == 1 || i_TypeE == 3 || i_TypeE == 5 || i_TypeE == 7)
                 {
                     f_Couter = Time.timeSinceLevelLoad + Random.Range(3f - (1.5f * f_DiffFactor / 1000f), 4.5f - (2.25f * f_DiffFactor / 1000f)) * 2;
@@ -99,9 +104,7 @@ public class SC_EnnemyGenerator : MonoBehaviour {
                 {
                     Li_EnnemisUsed[i].T_Ennemi.gameObject.SetActive(false);
                     Li_EnnemiesAvailable.Add(Li_EnnemisUsed[i]);
-                    // Removing inside the forward loop skips the element that shifts into slot i;
-                    // it gets checked next frame.
-                    Li_EnnemisUsed.RemoveAt(i);
+                    Li_EnnemisUsed.RemoveAt(i--);
                 }
             }
         }
@@ -109,8 +112,13 @@ public class SC_EnnemyGenerator : MonoBehaviour {
 
     void GetRandomEnnemi()
     {
-        // Rerolls until the pick's type is allowed by score; this loops forever if no available
-        // entry qualifies.
+        // Rerolls until the pick's type is allowed by score; with no such entry available the pick
+        // stays -1 and the next spawn waits.
+        i_RandomPlusOne = -1;
+        if (!Li_EnnemiesAvailable.Exists(e => e.i_Type <= GetMinEnnemyType()))
+        {
+            return;
+        }
         i_RandomPlusOne = Random.Range(0, Li_EnnemiesAvailable.Count);
         while (Li_EnnemiesAvailable[i_RandomPlusOne].i_Type > GetMinEnnemyType())
         {
