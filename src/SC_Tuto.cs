@@ -63,6 +63,7 @@ public class SC_Tuto : MonoBehaviour {
 	public static void ShowTuto(bool b_)
 	{
 		_instance.b_TapEnabled = b_;
+		_instance.f_LongTimer = 0;
 		_instance.SprRendTap.enabled = b_;
 		_instance.SprThumb.enabled = b_;
 	}
