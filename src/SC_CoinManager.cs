@@ -86,7 +86,7 @@ public class SC_CoinManager : MonoBehaviour {
     }
 
 	/// <summary>
-	/// Uses pooled coins in order; more coins than the pool holds would index past the list.
+	/// Uses the pooled coins that are free; more coins than the pool holds would index past the list.
 	/// </summary>
 	IEnumerator InstantiateCoins(int i_NbCoins)
 	{
@@ -95,10 +95,11 @@ public class SC_CoinManager : MonoBehaviour {
 
 		for (int i = 0; i < i_NbCoins; i++)
 		{
-			Li_Coins.Add(Li_T_Coins[i]);
+			// Takes a coin no other burst is using, or shares one when all are in flight.
+			Li_Coins.Add(Li_T_Coins.Find(c => !c.gameObject.activeSelf) ?? Li_T_Coins[i]);
 			Li_Coins[i].gameObject.SetActive(true);
 
-			Li_T_Coins[i].anchoredPosition = V2_TargetPosition + (Li_T_Coins[i].sizeDelta / 2);
+			Li_Coins[i].anchoredPosition = V2_TargetPosition + (Li_Coins[i].sizeDelta / 2);
 
 			Li_SoundPlayed.Add(false);
 		}
