@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using UnityEngine;
-
 public class SC_BallAnimationReskin : MonoBehaviour {
 
 	static SC_BallAnimationReskin _instance;
