@@ -104,8 +104,6 @@ public class SC_CoinManager : MonoBehaviour {
 			Li_SoundPlayed.Add(false);
 		}
 
-		List<bool> SoundPlayed = new List<bool>();
-
 		Vector3 V3_StartPosition = Li_Coins[0].position;
 		float f_StartTime = Time.timeSinceLevelLoad;
 		float f_Delay = 0.4f;

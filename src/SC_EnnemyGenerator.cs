@@ -174,7 +174,7 @@ public class SC_EnnemyGenerator : MonoBehaviour {
         Li_EnnemiesAvailable = new List<EnnemyType>();
         Li_EnnemisUsed = new List<EnnemyType>();
 
-        EnnemyType Ennemi = new EnnemyType();
+        EnnemyType Ennemi;
         for (int i = 0; i < Li_EnnemiesClass.Count; i++)
         {
             // f_Count is a float, so a fractional count rounds up, for example 2.5 builds three
