@@ -23,7 +23,7 @@ public class SC_BallShop : MonoBehaviour
 	public Text Txt_Name;
 	public Text Txt_PriceBuy;
 	
-	int i_CurPlayer = 0;
+	int i_CurBall = 0;
 
 	public AnimationCurve ACurve;
 
@@ -63,13 +63,13 @@ public class SC_BallShop : MonoBehaviour
 		
 		SizeDictionary = new Dictionary <int,  float> ();
 		
-		InitCharacters ();
+		InitBalls ();
 		// Deactivates after the one-time setup. Awake has already stored the instance, so the
 		// static helpers still work while the shop is hidden.
 		gameObject.SetActive (false);
 	}
 	
-	void InitCharacters ()
+	void InitBalls ()
 	{		
 		for (int i = 0; i < Li_CarousselImage.Count; i++)
 		{
@@ -132,34 +132,34 @@ public class SC_BallShop : MonoBehaviour
 		if (RectT_Caroussel.anchoredPosition.x % 190.0f >= -95.0f || RectT_Caroussel.anchoredPosition.x % 190.0f <= -95.0f)
 		{
 			// Nearest index: x = -400 gives -2.1, which rounds to -2, so item 2.
-			if (i_CurPlayer != Mathf.Abs (Mathf.RoundToInt (RectT_Caroussel.anchoredPosition.x / 190.0f)))
+			if (i_CurBall != Mathf.Abs (Mathf.RoundToInt (RectT_Caroussel.anchoredPosition.x / 190.0f)))
 			{
 				// Shrinks the old centre and its neighbours back to 128 first. Only changed
 				// indices go into SizeDictionary.
-				SizeDictionary [i_CurPlayer] = 128.0f;
+				SizeDictionary [i_CurBall] = 128.0f;
 				
-				if (i_CurPlayer != 0)
+				if (i_CurBall != 0)
 				{
-					SizeDictionary [(i_CurPlayer - 1)] = 128.0f;
+					SizeDictionary [(i_CurBall - 1)] = 128.0f;
 				}
 				
-				if (i_CurPlayer != Li_CarousselElements.Count - 1)
+				if (i_CurBall != Li_CarousselElements.Count - 1)
 				{
-					SizeDictionary [(i_CurPlayer + 1)] = 128.0f;
+					SizeDictionary [(i_CurBall + 1)] = 128.0f;
 				}
 				
-				i_CurPlayer = Mathf.Abs (Mathf.RoundToInt (RectT_Caroussel.anchoredPosition.x / 190.0f));
+				i_CurBall = Mathf.Abs (Mathf.RoundToInt (RectT_Caroussel.anchoredPosition.x / 190.0f));
 				// The centred item becomes 256 and its direct neighbours 165.
-				SizeDictionary [i_CurPlayer] = 256.0f;
+				SizeDictionary [i_CurBall] = 256.0f;
 				
-				if (i_CurPlayer != 0)
+				if (i_CurBall != 0)
 				{
-					SizeDictionary [(i_CurPlayer - 1)] = 165.0f;
+					SizeDictionary [(i_CurBall - 1)] = 165.0f;
 				}
 				
-				if (i_CurPlayer != Li_CarousselElements.Count - 1)
+				if (i_CurBall != Li_CarousselElements.Count - 1)
 				{
-					SizeDictionary [(i_CurPlayer + 1)] = 165.0f;
+					SizeDictionary [(i_CurBall + 1)] = 165.0f;
 				}
 				
 				// Stops any running tween so two tweens never resize the same items. Entries it
@@ -167,10 +167,10 @@ public class SC_BallShop : MonoBehaviour
 				StopCoroutine ("ScaleElementCoroutine");
 				StartCoroutine ("ScaleElementCoroutine", SizeDictionary);
 				
-				Txt_Name.text = Li_NameElements [i_CurPlayer];
+				Txt_Name.text = Li_NameElements [i_CurBall];
 				
 				// Shows Buy or Play depending on whether the centred ball is owned.
-				if (SC_Manager.Dic_BallID_Purchased.ContainsKey (Li_CarousselElements [i_CurPlayer].name) && SC_Manager.Dic_BallID_Purchased [Li_CarousselElements [i_CurPlayer].name])
+				if (SC_Manager.Dic_BallID_Purchased.ContainsKey (Li_CarousselElements [i_CurBall].name) && SC_Manager.Dic_BallID_Purchased [Li_CarousselElements [i_CurBall].name])
 				{
 					GA_BuyButton.SetActive (false);
 					GA_PlayButton.SetActive (true);
@@ -231,15 +231,15 @@ public class SC_BallShop : MonoBehaviour
 		SC_UIManager.ShowBallStore (false);
 		
 		// The element name must parse as an int here.
-		SC_BallAnimationReskin.ChangeAnimation (Li_CarousselElements [i_CurPlayer].name);
-		SC_Manager.i_LastIDBallUsed = int.Parse (Li_CarousselElements [i_CurPlayer].name);
+		SC_BallAnimationReskin.ChangeAnimation (Li_CarousselElements [i_CurBall].name);
+		SC_Manager.i_LastIDBallUsed = int.Parse (Li_CarousselElements [i_CurBall].name);
 		
 		SC_ManagerSaveSystem.Save ();
 	}
 	
 	public void BuyBall ()
 	{
-		SC_PurchaseManager.TryPurchaseBall (Li_CarousselElements [i_CurPlayer].name);
+		SC_PurchaseManager.TryPurchaseBall (Li_CarousselElements [i_CurBall].name);
 	}
 
 	public static int GetBallCount ()
@@ -250,7 +250,7 @@ public class SC_BallShop : MonoBehaviour
 	/// <summary>
 	/// Returns the ID (element name) at index _i.
 	/// </summary>
-	public static string GetCharID (int _i)
+	public static string GetBallID (int _i)
 	{
 		return _instance.Li_CarousselElements [_i].name;
 	}
@@ -258,7 +258,7 @@ public class SC_BallShop : MonoBehaviour
 	/// <summary>
 	/// Returns the white sprite whether or not the item is owned.
 	/// </summary>
-	public static Sprite GetCharSprite (int _i)
+	public static Sprite GetBallSprite (int _i)
 	{
 		return _instance.Li_WhiteSprites [int.Parse (_instance.Li_CarousselImage [_i].name)];
 
@@ -286,8 +286,8 @@ public class SC_BallShop : MonoBehaviour
 		}
 		
 		// Refreshes Buy/Play in case the centred ball is the one just bought.
-		if (SC_Manager.Dic_BallID_Purchased.ContainsKey (_instance.Li_CarousselElements [_instance.i_CurPlayer].name)
-			&& SC_Manager.Dic_BallID_Purchased [_instance.Li_CarousselElements [_instance.i_CurPlayer].name])
+		if (SC_Manager.Dic_BallID_Purchased.ContainsKey (_instance.Li_CarousselElements [_instance.i_CurBall].name)
+			&& SC_Manager.Dic_BallID_Purchased [_instance.Li_CarousselElements [_instance.i_CurBall].name])
 		{
 			_instance.GA_BuyButton.SetActive (false);
 			_instance.GA_PlayButton.SetActive (true);

@@ -84,7 +84,7 @@ public class SC_CasinoSystem : MonoBehaviour {
                 // Rebases the roll so it indexes the ball list from zero.
                 i_RandomWin -= SC_ShopSelection.GetCharCount();
 
-                if (SC_Manager.Dic_BallID_Purchased[SC_BallShop.GetCharID(i_RandomWin)])
+                if (SC_Manager.Dic_BallID_Purchased[SC_BallShop.GetBallID(i_RandomWin)])
                 {
                     GA_NewText.SetActive(false);
                 }
@@ -93,10 +93,10 @@ public class SC_CasinoSystem : MonoBehaviour {
                     GA_NewText.SetActive(true);
                 }
 
-                SC_BallShop.AddBall(SC_BallShop.GetCharID(i_RandomWin));
+                SC_BallShop.AddBall(SC_BallShop.GetBallID(i_RandomWin));
                 // A won ball also becomes the ball in use.
                 SC_Manager.i_LastIDBallUsed = i_RandomWin;
-                Img_RendHero.sprite = SC_BallShop.GetCharSprite(i_RandomWin);
+                Img_RendHero.sprite = SC_BallShop.GetBallSprite(i_RandomWin);
                 TXT_GiftName.text = SC_BallShop.GetBallName(i_RandomWin);
                 b_ISaChar = false;
                 StartCoroutine("ShowBallCharCoroutine");

@@ -115,12 +115,12 @@ public class SC_EnnemyGenerator : MonoBehaviour {
         // Rerolls until the pick's type is allowed by score; with no such entry available the pick
         // stays -1 and the next spawn waits.
         i_RandomPlusOne = -1;
-        if (!Li_EnnemiesAvailable.Exists(e => e.i_Type <= GetMinEnnemyType()))
+        if (!Li_EnnemiesAvailable.Exists(e => e.i_Type <= GetMaxEnnemyType()))
         {
             return;
         }
         i_RandomPlusOne = Random.Range(0, Li_EnnemiesAvailable.Count);
-        while (Li_EnnemiesAvailable[i_RandomPlusOne].i_Type > GetMinEnnemyType())
+        while (Li_EnnemiesAvailable[i_RandomPlusOne].i_Type > GetMaxEnnemyType())
         {
             i_RandomPlusOne = Random.Range(0, Li_EnnemiesAvailable.Count);
         }
@@ -130,7 +130,7 @@ public class SC_EnnemyGenerator : MonoBehaviour {
     /// Highest enemy type allowed for the current score, rising by one at each threshold and capped
     /// at 7.
     /// </summary>
-    int GetMinEnnemyType()
+    int GetMaxEnnemyType()
     {
         if(SC_Manager.f_CurrScore < 100f)
         {
